@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Calls Zuraw.Left on every frame the button is held over this object. There is no press-edge
+/// check, so holding keeps moving it.
+/// </summary>
+public class ButtonLeft : MonoBehaviour
+{
+    public GameObject zuraw;
+    private Zuraw zurawComponent;
+    // Use this for initialization
+    void Start()
+    {
+        zurawComponent = zuraw.GetComponent<Zuraw>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        RaycastHit2D hit = Physics2D.Raycast(worldPoint, Vector2.zero);
+        if (hit.collider == null || hit.collider.gameObject != gameObject)
+        {
+            return;
+        }
+        bool mouseButtonPressed = Input.GetMouseButton(0);
+        if (mouseButtonPressed)
+        {
+            zurawComponent.Left();
+        }
+    }
+}
