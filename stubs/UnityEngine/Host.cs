@@ -39,10 +39,8 @@ namespace UnityEngine
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
-            foreach (var behaviour in behaviours.Where(b => b.started))
-            {
-                if (behaviour.enabled) Send(behaviour, "Update");
-            }
+            foreach (var behaviour in behaviours.Where(b => b.started && b.enabled))
+                Send(behaviour, "Update");
             Triggers();
             EndOfFrame();
             lastPointer = pointer;
