@@ -24,6 +24,8 @@ public class EndIfAllSkrzyniaOnShip : MonoBehaviour
     {
         if (endUpdate && timeToEnd <= 0)
         {
+            // Rolled once: the advert or the next scene takes over from here.
+            enabled = false;
             float stso = Random.Range(0, 100);
             if (stso < chanceToAdds)
             {

@@ -34,6 +34,8 @@ public class RunTrainIfFully : MonoBehaviour
         timeToNextScreen -= Time.deltaTime;
         if (timeToNextScreen <= 0)
         {
+            // Rolled once: the advert or the next scene takes over from here.
+            enabled = false;
             // A roll from 0 to 99 below chanceToAdds shows an advert first.
             float stso = Random.Range(0, 100);
             if (stso < chanceToAdds)

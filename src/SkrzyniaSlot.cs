@@ -14,6 +14,7 @@ public class SkrzyniaSlot : MonoBehaviour
         if (other.gameObject.tag.Equals("Skrzynia") && slotObject == null)
         {
             GameObject skrzynia = other.gameObject;
+            slotObject = skrzynia;
             skrzynia.transform.position = transform.position;
             skrzynia.transform.parent = transform;
             // The new tag removes it from "Skrzynia" matches and counts it toward

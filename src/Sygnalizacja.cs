@@ -27,6 +27,7 @@ public class Sygnalizacja : MonoBehaviour
         RaycastHit2D hit = Physics2D.Raycast(worldPoint, Vector2.zero);
         if (hit.collider == null || hit.collider.gameObject != gameObject)
         {
+            oldMouseButtonPressed = Input.GetMouseButton(0);
             return;
         }
         bool mouseButtonPressed = Input.GetMouseButton(0);

@@ -40,6 +40,8 @@ public class Train : MonoBehaviour
         transform.position = velocity;
         if (timeToNextScreen <= 0)
         {
+            // Rolled once: the advert or the next scene takes over from here.
+            enabled = false;
             // Integer Random.Range gives 0 to 99, so chanceToAdds 35 means an advert on 35 of 100
             // rolls.
             float stso = Random.Range(0, 100);

@@ -30,6 +30,8 @@ public class TrainRunAfterWash : MonoBehaviour
         // The countdown moves only in frames with no wash machines left.
         if (timeToNextScreen <= 0)
         {
+            // Rolled once: the advert or the next scene takes over from here.
+            enabled = false;
             // A roll from 0 to 99 below chanceToAdds passes the scene to Adds first.
             float stso = Random.Range(0, 100);
             if (stso < chanceToAdds)

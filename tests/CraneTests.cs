@@ -132,7 +132,7 @@ public class CraneTests : World
         Assert.Same(target, moveTo.target);
         Assert.Equal(5.4f, X(train), 3);
         Assert.Equal("", Scene);
-        Frames(5);
+        Frames(6);
         Assert.Equal("Two", Scene);
         Assert.Equal(adverts, adds?.shown ?? 0);
     }

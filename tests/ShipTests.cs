@@ -32,11 +32,19 @@ public class ShipTests : World
         Assert.Equal(0f, Y(first), 3);
         Assert.Equal("Skrzynia-end", first.tag);
         Assert.True(slot.GetComponent<AudioSource>().isPlaying);
+        foreach (var (x, y) in new[] { (4f, 0f), (8f, 0.4f) })
+        {
+            hook.transform.position = new Vector3(x, y);
+            Frames();
+        }
+        Assert.Same(second, uchwyt.skrzynia);
+        Assert.Equal("Skrzynia", second.tag);
     }
 
     [Fact]
     public void Job14_ShipLeavesOnceEnoughCratesAreOnBoard()
     {
+        var adds = Make("AdMob", tag: "AdMob").AddComponent<Adds>();
         var ship = Make("Ship");
         var moveTo = ship.AddComponent<MoveTo>();
         ship.AddComponent<AudioSource>();
@@ -51,8 +59,9 @@ public class ShipTests : World
         Assert.True(moveTo.active);
         Assert.True(ship.GetComponent<AudioSource>().isPlaying);
         Assert.Equal("", Scene);
-        Frames(3);
+        Frames(4);
         Assert.Equal("Seven", Scene);
+        Assert.Equal(1, adds.shown);
     }
 
     [Fact]

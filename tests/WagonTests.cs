@@ -109,7 +109,7 @@ public class WagonTests : World
         train.wagonTwo = wagonTwo.gameObject;
         train.wagonHead = wagonHead.gameObject;
         train.timeToNextScreen = 1;
-        train.chanceToAdds = 0;
+        train.chanceToAdds = 100;
         wagonOne.wagon = Make("Wagon1");
         Frames(5);
         Assert.Equal(0f, X(train.gameObject));
@@ -120,8 +120,8 @@ public class WagonTests : World
         Assert.True(wagonHead.active);
         Assert.Equal(1f, X(train.gameObject), 3);
         Assert.Equal("", Scene);
-        Frames(5);
+        Frames(6);
         Assert.Equal("Three", Scene);
-        Assert.Equal(0, adds.shown);
+        Assert.Equal(1, adds.shown);
     }
 }
