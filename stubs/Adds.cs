@@ -18,5 +18,6 @@ public class Adds : MonoBehaviour
     void Update()
     {
         if (sceneAfter != null) SceneManager.LoadScene(sceneAfter);
+        sceneAfter = null;
     }
 }
