@@ -26,8 +26,8 @@ public class EndIfAllSkrzyniaOnShip : MonoBehaviour
         {
             // Rolled once: the advert or the next scene takes over from here.
             enabled = false;
-            float stso = Random.Range(0, 100);
-            if (stso < chanceToAdds)
+            float roll = Random.Range(0, 100);
+            if (roll < chanceToAdds)
             {
                 Debug.Log("Pokazuje reklame");
                 GameObject google = GameObject.FindGameObjectWithTag("AdMob");

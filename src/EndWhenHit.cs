@@ -13,8 +13,8 @@ public class EndWhenHit : MonoBehaviour
         Debug.Log("Kolizja koncowo mapowa");
         if (other.gameObject.tag.Equals("Train"))
         {
-            float stso = Random.Range(0, 100);
-            if (stso < chanceToAdds)
+            float roll = Random.Range(0, 100);
+            if (roll < chanceToAdds)
             {
                 Debug.Log("Pokazuje reklame");
                 GameObject google = GameObject.FindGameObjectWithTag("AdMob");

@@ -24,12 +24,12 @@ public class MoveTo : MonoBehaviour
     {
         if (!active || target == null || speed <= 0) return;
         float currentMag = Vector2.Distance(transform.position, target.transform.position);
-        Vector3 velocity = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
-        velocity.z = transform.position.z;
-        transform.position = velocity;
+        Vector3 newPosition = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
+        newPosition.z = transform.position.z;
+        transform.position = newPosition;
 
         // Recomputed every frame, so complete turns false again if the target moves away.
-        if (Vector2.Distance(velocity, target.transform.position) < 0.001)
+        if (Vector2.Distance(newPosition, target.transform.position) < 0.001)
         {
             complete = true;
         }

@@ -30,16 +30,16 @@ public class MoveToErase : MonoBehaviour
     {
         if (!active || target == null || speed <= 0) return;
         float currentMag = Vector2.Distance(transform.position, target.transform.position);
-        Vector2 velocity2 = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
+        Vector2 nextPosition = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
         if (currentMag < distanceToErase)
         {
             // SmoothDamp ignores speed and keeps its own rate in velocity; smoothingTime sets
             // roughly how long the final approach takes.
-            velocity2 = Vector2.SmoothDamp(transform.position, target.transform.position, ref velocity, smoothingTime);
+            nextPosition = Vector2.SmoothDamp(transform.position, target.transform.position, ref velocity, smoothingTime);
 
         }
 
-        Vector3 newPosition = velocity2;
+        Vector3 newPosition = nextPosition;
         newPosition.z = transform.position.z;
         transform.position = newPosition;
 

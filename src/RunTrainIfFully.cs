@@ -37,8 +37,8 @@ public class RunTrainIfFully : MonoBehaviour
             // Rolled once: the advert or the next scene takes over from here.
             enabled = false;
             // A roll from 0 to 99 below chanceToAdds shows an advert first.
-            float stso = Random.Range(0, 100);
-            if (stso < chanceToAdds)
+            float roll = Random.Range(0, 100);
+            if (roll < chanceToAdds)
             {
                 Debug.Log("Pokazuje reklame");
                 GameObject google = GameObject.FindGameObjectWithTag("AdMob");

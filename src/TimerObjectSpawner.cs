@@ -23,12 +23,12 @@ public class TimerObjectSpawner : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        Component[] componets = GetComponents(typeof(TimerObjectSpawnerLogic));
-        for (int i = 0; i < componets.Length; i++)
+        Component[] components = GetComponents(typeof(TimerObjectSpawnerLogic));
+        for (int i = 0; i < components.Length; i++)
         {
-            if (componets[i] is TimerObjectSpawnerLogic)
+            if (components[i] is TimerObjectSpawnerLogic)
             {
-                TimerObjectSpawnerLogic objSpawn = componets[i] as TimerObjectSpawnerLogic;
+                TimerObjectSpawnerLogic objSpawn = components[i] as TimerObjectSpawnerLogic;
                 // A single refusal also pauses the timer.
                 if (!objSpawn.canSpawn()) return;
             }

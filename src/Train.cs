@@ -35,17 +35,17 @@ public class Train : MonoBehaviour
         if (!audio.isPlaying) audio.Play();
         wagonHead.GetComponent<MoveTo>().active = true;
         timeToNextScreen -= 1 * Time.deltaTime;
-        Vector3 velocity = transform.position;
-        velocity.x += speed * Time.deltaTime;
-        transform.position = velocity;
+        Vector3 newPosition = transform.position;
+        newPosition.x += speed * Time.deltaTime;
+        transform.position = newPosition;
         if (timeToNextScreen <= 0)
         {
             // Rolled once: the advert or the next scene takes over from here.
             enabled = false;
             // Integer Random.Range gives 0 to 99, so chanceToAdds 35 means an advert on 35 of 100
             // rolls.
-            float stso = Random.Range(0, 100);
-            if (stso < chanceToAdds)
+            float roll = Random.Range(0, 100);
+            if (roll < chanceToAdds)
             {
                 Debug.Log("Pokazuje reklame");
                 GameObject google = GameObject.FindGameObjectWithTag("AdMob");

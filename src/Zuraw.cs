@@ -90,17 +90,17 @@ public class Zuraw : MonoBehaviour
         if (moved)
         {
             moved = false;
-            AudioSource autio = GetComponent<AudioSource>();
-            if (autio.mute)
+            AudioSource audio = GetComponent<AudioSource>();
+            if (audio.mute)
             {
-                autio.mute = false;
+                audio.mute = false;
             }
 
         }
         else
         {
-            AudioSource autio = GetComponent<AudioSource>();
-            autio.mute = true;
+            AudioSource audio = GetComponent<AudioSource>();
+            audio.mute = true;
         }
     }
 }
