@@ -49,13 +49,11 @@ public class MovableObject : MonoBehaviour
         {
             Debug.Log("Kolizja z: " + hit.collider.gameObject);
             dragged = true;
-            float mouseX = Input.GetAxis("Mouse X");
-            float mouseY = Input.GetAxis("Mouse Y");
             // Start position and pointer are captured at press, so the object moves by the
             // pointer's offset and the grab point stays under the cursor.
             lastPosition.Set(transform.position.x, transform.position.y);
             lastMouse.Set(worldPoint.x, worldPoint.y);
-            delta.Set(default(float), default(float));
+            delta.Set(0, 0);
             GetComponent<AudioSource>().Play();
         }
     }
@@ -66,7 +64,7 @@ public class MovableObject : MonoBehaviour
         if (!mouseButtonPressed && dragged)
         {
             dragged = false;
-            delta.Set(default(float), default(float));
+            delta.Set(0, 0);
             return;
         }
         Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);

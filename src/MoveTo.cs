@@ -23,7 +23,6 @@ public class MoveTo : MonoBehaviour
     void Update()
     {
         if (!active || target == null || speed <= 0) return;
-        float currentMag = Vector2.Distance(transform.position, target.transform.position);
         Vector3 newPosition = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
         newPosition.z = transform.position.z;
         transform.position = newPosition;

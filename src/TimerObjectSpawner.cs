@@ -38,7 +38,7 @@ public class TimerObjectSpawner : MonoBehaviour
         {
             // The timer starts at zero, so the first spawn comes on the first allowed frame.
             currentTimeToSpawn = timeToSpawnInMs;
-            Instantiate(objectToSpawn, new Vector3(transform.position.x, transform.position.y, default(float)), Quaternion.identity);
+            Instantiate(objectToSpawn, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
             spawnToDelete--;
         }
     }

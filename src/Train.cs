@@ -34,7 +34,7 @@ public class Train : MonoBehaviour
         AudioSource audio = GameObject.FindGameObjectWithTag("SoundTrainRun").GetComponent<AudioSource>();
         if (!audio.isPlaying) audio.Play();
         wagonHead.GetComponent<MoveTo>().active = true;
-        timeToNextScreen -= 1 * Time.deltaTime;
+        timeToNextScreen -= Time.deltaTime;
         Vector3 newPosition = transform.position;
         newPosition.x += speed * Time.deltaTime;
         transform.position = newPosition;

@@ -25,7 +25,7 @@ public class TrainRunAfterWash : MonoBehaviour
             if (!audio.isPlaying) audio.Play();
             moveTo.target = GameObject.FindGameObjectWithTag("Target");
             moveTo.active = true;
-            timeToNextScreen -= 1 * Time.deltaTime;
+            timeToNextScreen -= Time.deltaTime;
         }
         // The countdown moves only in frames with no wash machines left.
         if (timeToNextScreen <= 0)

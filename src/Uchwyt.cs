@@ -31,7 +31,7 @@ public class Uchwyt : MonoBehaviour
                 Debug.Log("Tworze skrzynie: " + parentPosition);
                 Vector3 spawnPoint = transform.position;
                 spawnPoint.y += spawnOffsetY;
-                skrzynia = ((GameObject)Instantiate(spawnObject, spawnPoint, Quaternion.identity));
+                skrzynia = Instantiate(spawnObject, spawnPoint, Quaternion.identity);
                 // Parented here so it travels with this object.
                 skrzynia.transform.parent = transform;
             }

@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static Vector3 pointer;
         public static bool button;
-        internal static Vector3 lastPointer;
         internal static string sceneName = "";
         internal static bool sceneLoaded;
         internal static List<GameObject> objects = new List<GameObject>();
@@ -24,7 +23,7 @@ namespace UnityEngine
         {
             objects.Clear(); destroyed.Clear(); kept.Clear(); touching.Clear();
             sceneName = scene; sceneLoaded = false;
-            pointer = lastPointer = Vector3.zero; button = false;
+            pointer = Vector3.zero; button = false;
         }
 
         /// <summary>A template for Instantiate that is not in play, as a prefab.</summary>
@@ -43,7 +42,6 @@ namespace UnityEngine
                 Send(behaviour, "Update");
             Triggers();
             EndOfFrame();
-            lastPointer = pointer;
         }
 
         internal static IEnumerable<Collider2D> Colliders() =>

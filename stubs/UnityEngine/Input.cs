@@ -7,13 +7,6 @@ namespace UnityEngine
         public static Vector3 mousePosition => Host.pointer;
 
         public static bool GetMouseButton(int button) => button == 0 && Host.button;
-
-        /// <summary>"Mouse X" / "Mouse Y": the pointer's movement since the last frame.</summary>
-        public static float GetAxis(string axisName)
-        {
-            var moved = Host.pointer - Host.lastPointer;
-            return axisName == "Mouse X" ? moved.x : axisName == "Mouse Y" ? moved.y : 0;
-        }
     }
 
     public static class Time
