@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 5: the crane, its rope and hook, the slots and the train that waits for them.</summary>
+/// <summary>The crane, its rope and hook, the slots and the train that waits for them.</summary>
 public class CraneTests : World
 {
     private readonly GameObject crane, hook, crate;
@@ -25,7 +25,7 @@ public class CraneTests : World
     }
 
     [Fact]
-    public void Job01_CraneButtonsMoveTheCraneAndItsSound()
+    public void CraneButtonsMoveTheCraneAndItsSound()
     {
         Frames(5, 10, 0, true);
         Assert.Equal(0.5f, X(crane), 3);
@@ -38,7 +38,7 @@ public class CraneTests : World
     }
 
     [Fact]
-    public void Job01_CraneStopsAtItsLimitsAndIgnoresPressesBeside()
+    public void CraneStopsAtItsLimitsAndIgnoresPressesBeside()
     {
         Frames(100, 10, 0, true);
         Assert.Equal(7f, X(crane), 3);
@@ -55,7 +55,7 @@ public class CraneTests : World
     }
 
     [Fact]
-    public void Job02_RopeReachesUpToTheHook()
+    public void RopeReachesUpToTheHook()
     {
         var rope = Make("Rope", 0, 1);
         rope.transform.parent = hook.transform;
@@ -68,7 +68,7 @@ public class CraneTests : World
     }
 
     [Fact]
-    public void Job03_HookRisesAndMakesACrateThatTravelsWithIt()
+    public void HookRisesAndMakesACrateThatTravelsWithIt()
     {
         var uchwyt = hook.AddComponent<Uchwyt>();
         uchwyt.spawnObject = crate;
@@ -86,7 +86,7 @@ public class CraneTests : World
     }
 
     [Fact]
-    public void Job04_SlotTakesTheHooksCrateAndANewOneComes()
+    public void SlotTakesTheHooksCrateAndANewOneComes()
     {
         var uchwyt = hook.AddComponent<Uchwyt>();
         uchwyt.spawnObject = crate;
@@ -111,7 +111,7 @@ public class CraneTests : World
     [InlineData(100, true, 1)]
     [InlineData(100, false, 0)]
     [InlineData(0, true, 0)]
-    public void Job05_TrainLeavesWhenEverySlotIsLoaded(int chanceToAdds, bool withAdMob, int adverts)
+    public void TrainLeavesWhenEverySlotIsLoaded(int chanceToAdds, bool withAdMob, int adverts)
     {
         var adds = withAdMob ? Make("AdMob", tag: "AdMob").AddComponent<Adds>() : null;
         var target = Make("Target", 20, 0, "Target");

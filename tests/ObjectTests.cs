@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15, 18 and 19: the barrier button, the background music, the fading light.</summary>
+/// <summary>The barrier button, the background music, the fading light.</summary>
 public class ObjectTests : World
 {
     [Fact]
-    public void Job15_BarrierRisesWhileHeldUpToItsLimitAndSinksWhenReleased()
+    public void BarrierRisesWhileHeldUpToItsLimitAndSinksWhenReleased()
     {
         var barrier = Make("Barrier", 0, 0, box: 1);
         var sound = barrier.AddComponent<AudioSource>();
@@ -25,7 +25,7 @@ public class ObjectTests : World
     }
 
     [Fact]
-    public void Job18_MusicIsMutedAndUnmutedAndOutlivesSceneLoads()
+    public void MusicIsMutedAndUnmutedAndOutlivesSceneLoads()
     {
         var music = Make("Music", tag: "MusicBackground");
         var audio = music.AddComponent<AudioSource>();
@@ -43,7 +43,7 @@ public class ObjectTests : World
     }
 
     [Fact]
-    public void Job19_LightPulsesBetweenMinFadeAndOpaque()
+    public void LightPulsesBetweenMinFadeAndOpaque()
     {
         var light = Make("Light");
         var sprite = light.AddComponent<SpriteRenderer>();

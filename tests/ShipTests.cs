@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13, 14 and 17: the hook that carries crates onto the ship, the ship, the medal.</summary>
+/// <summary>The hook that carries crates onto the ship, the ship, the medal.</summary>
 public class ShipTests : World
 {
     [Fact]
-    public void Job13_HookCarriesOneCrateAtATimeIntoTheSlot()
+    public void HookCarriesOneCrateAtATimeIntoTheSlot()
     {
         var hook = Make("Hook", 0, 5, "Uchwyt", 1);
         var uchwyt = hook.AddComponent<Uchwyt2>();
@@ -42,7 +42,7 @@ public class ShipTests : World
     }
 
     [Fact]
-    public void Job14_ShipLeavesOnceEnoughCratesAreOnBoard()
+    public void ShipLeavesOnceEnoughCratesAreOnBoard()
     {
         var adds = Make("AdMob", tag: "AdMob").AddComponent<Adds>();
         var ship = Make("Ship");
@@ -65,7 +65,7 @@ public class ShipTests : World
     }
 
     [Fact]
-    public void Job17_MedalComesInAndAFreshClickLoadsMain()
+    public void MedalComesInAndAFreshClickLoadsMain()
     {
         var medal = Make("Medal", 0, 10);
         var moveTo = medal.AddComponent<MoveTo>();

@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11, 12 and 16: the signal and its train, the end of the track, stopping on collision.</summary>
+/// <summary>The signal and its train, the end of the track, stopping on collision.</summary>
 public class TrackTests : World
 {
     [Fact]
-    public void Job11_SignalClicksTurnYellowThenGreenAndSendTheTrain()
+    public void SignalClicksTurnYellowThenGreenAndSendTheTrain()
     {
         var click = Make("Click", tag: "SoundClick").AddComponent<AudioSource>();
         var target = Make("Target", 20, 0, "Target");
@@ -43,7 +43,7 @@ public class TrackTests : World
     }
 
     [Fact]
-    public void Job11_MoveToEraseEasesInAndStopsOnArrival()
+    public void MoveToEraseEasesInAndStopsOnArrival()
     {
         var train = Make("Train");
         var erase = train.AddComponent<MoveToErase>();
@@ -63,7 +63,7 @@ public class TrackTests : World
     [Theory]
     [InlineData("Train", "Six")]
     [InlineData("Untagged", "")]
-    public void Job12_OnlyATrainHittingTheEndLoadsSceneSix(string tag, string scene)
+    public void OnlyATrainHittingTheEndLoadsSceneSix(string tag, string scene)
     {
         Make("End", 5, 0, box: 1).AddComponent<EndWhenHit>().chanceToAdds = 0;
         var moveTo = Make("Mover", 0, 0, tag, 1).AddComponent<MoveTo>();
@@ -75,7 +75,7 @@ public class TrackTests : World
     }
 
     [Fact]
-    public void Job16_MoveToStopsOnATriggerAndGoesOnWhenItLeaves()
+    public void MoveToStopsOnATriggerAndGoesOnWhenItLeaves()
     {
         var mover = Make("Crate", 0, 0, box: 1);
         var moveTo = mover.AddComponent<MoveTo>();

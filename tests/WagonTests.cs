@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 8: dragging, wagons dropped into pits, and the train that waits for both.</summary>
+/// <summary>Dragging, wagons dropped into pits, and the train that waits for both.</summary>
 public class WagonTests : World
 {
     private static MovableObject Movable(GameObject obj)
@@ -11,7 +11,7 @@ public class WagonTests : World
     }
 
     [Fact]
-    public void Job06_DragFollowsThePointerFromTheGrabPoint()
+    public void DragFollowsThePointerFromTheGrabPoint()
     {
         var box = Make("Box", 3, 0, box: 2);
         var movable = Movable(box);
@@ -28,7 +28,7 @@ public class WagonTests : World
     }
 
     [Fact]
-    public void Job06_OnlyAFreshPressOverTheObjectStartsADrag()
+    public void OnlyAFreshPressOverTheObjectStartsADrag()
     {
         var movable = Movable(Make("Box", 3, 0, box: 2));
         Frames(2, 10, 10, true);
@@ -57,7 +57,7 @@ public class WagonTests : World
     }
 
     [Fact]
-    public void Job07_ReleasedWagonOverAPitParksAtItsCorner()
+    public void ReleasedWagonOverAPitParksAtItsCorner()
     {
         var wagon = Wagon("Wagon", Make("Back"));
         var corner = Pit(5, 10);
@@ -74,7 +74,7 @@ public class WagonTests : World
     }
 
     [Fact]
-    public void Job07_WagonSlidesBackWhenOffAPitOrThePitIsTaken()
+    public void WagonSlidesBackWhenOffAPitOrThePitIsTaken()
     {
         Pit(5, 10);
         var first = Wagon("First", Make("Back1", 0, 0));
@@ -96,7 +96,7 @@ public class WagonTests : World
     }
 
     [Fact]
-    public void Job08_TrainRunsOnceBothCornersHoldAWagon()
+    public void TrainRunsOnceBothCornersHoldAWagon()
     {
         var adds = Make("AdMob", tag: "AdMob").AddComponent<Adds>();
         var sound = Make("Sound", tag: "SoundTrainRun").AddComponent<AudioSource>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 and 10: the wash machine dragged over the car, and the train that leaves after it.</summary>
+/// <summary>The wash machine dragged over the car, and the train that leaves after it.</summary>
 public class WashTests : World
 {
     private readonly GameObject machine;
@@ -31,7 +31,7 @@ public class WashTests : World
     private static int Foam => GameObject.FindGameObjectsWithTag("Foam").Length;
 
     [Fact]
-    public void Job09_WashingOverTheCarMakesFoamUntilTheMachineIsUsedUp()
+    public void WashingOverTheCarMakesFoamUntilTheMachineIsUsedUp()
     {
         Frames(1, 0, 0, true);
         Assert.Equal(0, Foam);
@@ -48,7 +48,7 @@ public class WashTests : World
     }
 
     [Fact]
-    public void Job09_ReleasedMachineGoesHomeAndStopsWashing()
+    public void ReleasedMachineGoesHomeAndStopsWashing()
     {
         Frames(1, 0, 0, true);
         Frames(2, 5, 0, true);
@@ -62,7 +62,7 @@ public class WashTests : World
     }
 
     [Fact]
-    public void Job10_TrainLeavesOnceNoWashMachineIsLeft()
+    public void TrainLeavesOnceNoWashMachineIsLeft()
     {
         var adds = Make("AdMob", tag: "AdMob").AddComponent<Adds>();
         var target = Make("Target", 20, 0, "Target");
